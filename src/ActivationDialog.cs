@@ -576,7 +576,7 @@ public class ActivationDialog : Form
 		{
 			Module1.InitializeLicense();
 		}
-		Module1.SaveLicenseFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\cyteza.dat");
+		Module1.SaveLicenseFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "cyteza.dat"));
 		this.ShowActivationComplete();
 	}
 
