@@ -84,7 +84,7 @@ public class ActivationDialog : Form
 		this.KeyPart5.ForeColor = System.Drawing.Color.Black;
 		this.KeyPart5.Location = new System.Drawing.Point(313, 74);
 		this.KeyPart5.MaxLength = 5;
-		this.KeyPart5.Name = "txtInput0";
+		this.KeyPart5.Name = "KeyPart5";
 		this.KeyPart5.Size = new System.Drawing.Size(66, 23);
 		this.KeyPart5.TabIndex = 9;
 		this.KeyPart5.TextChanged += new System.EventHandler(this.KeyPart5_TextChanged);
@@ -98,7 +98,7 @@ public class ActivationDialog : Form
 		this.KeyPart4.ForeColor = System.Drawing.Color.Black;
 		this.KeyPart4.Location = new System.Drawing.Point(240, 74);
 		this.KeyPart4.MaxLength = 5;
-		this.KeyPart4.Name = "textBox9";
+		this.KeyPart4.Name = "KeyPart4";
 		this.KeyPart4.Size = new System.Drawing.Size(66, 23);
 		this.KeyPart4.TabIndex = 8;
 		this.KeyPart4.TextChanged += new System.EventHandler(this.KeyPart4_TextChanged);
@@ -112,7 +112,7 @@ public class ActivationDialog : Form
 		this.KeyPart3.ForeColor = System.Drawing.Color.Black;
 		this.KeyPart3.Location = new System.Drawing.Point(169, 74);
 		this.KeyPart3.MaxLength = 5;
-		this.KeyPart3.Name = "textBox8";
+		this.KeyPart3.Name = "KeyPart3";
 		this.KeyPart3.Size = new System.Drawing.Size(66, 23);
 		this.KeyPart3.TabIndex = 7;
 		this.KeyPart3.TextChanged += new System.EventHandler(this.KeyPart3_TextChanged);
@@ -126,7 +126,7 @@ public class ActivationDialog : Form
 		this.KeyPart2.ForeColor = System.Drawing.Color.Black;
 		this.KeyPart2.Location = new System.Drawing.Point(97, 74);
 		this.KeyPart2.MaxLength = 5;
-		this.KeyPart2.Name = "textBox7";
+		this.KeyPart2.Name = "KeyPart2";
 		this.KeyPart2.Size = new System.Drawing.Size(66, 23);
 		this.KeyPart2.TabIndex = 6;
 		this.KeyPart2.TextChanged += new System.EventHandler(this.KeyPart2_TextChanged);
@@ -140,69 +140,69 @@ public class ActivationDialog : Form
 		this.KeyPart1.ForeColor = System.Drawing.Color.Black;
 		this.KeyPart1.Location = new System.Drawing.Point(26, 74);
 		this.KeyPart1.MaxLength = 5;
-		this.KeyPart1.Name = "textBox6";
+		this.KeyPart1.Name = "KeyPart1";
 		this.KeyPart1.Size = new System.Drawing.Size(66, 23);
 		this.KeyPart1.TabIndex = 5;
 		this.KeyPart1.TextChanged += new System.EventHandler(this.KeyPart1_TextChanged);
 		this.KeyPart1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.KeyPart1_MouseDown);
 		this.KeyPart1.Enter += new System.EventHandler(this.KeyPart1_Enter);
 		//
-		// imageList1
+		// StatusImages
 		//
-		this.StatusImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+		this.StatusImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("StatusImages.ImageStream")));
 		this.StatusImages.TransparentColor = System.Drawing.Color.Transparent;
 		this.StatusImages.Images.SetKeyName(0, "ok.png");
 		this.StatusImages.Images.SetKeyName(1, "process-stop.png");
 		this.StatusImages.Images.SetKeyName(2, "emblem-important.png");
 		this.StatusImages.Images.SetKeyName(3, "info.png");
 		//
-		// Timer2
+		// RetryTimer
 		//
 		this.RetryTimer.Interval = 5000;
 		this.RetryTimer.Tick += new System.EventHandler(this.RetryTimer_Tick);
 		//
-		// txtEmail
+		// EmailTextBox
 		//
 		this.EmailTextBox.Font = new System.Drawing.Font("Calibri", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 		this.EmailTextBox.ForeColor = System.Drawing.Color.LightGray; 
 		this.EmailTextBox.Location = new System.Drawing.Point(23, 52);
-		this.EmailTextBox.Name = "txtEmail";
+		this.EmailTextBox.Name = "EmailTextBox";
 		this.EmailTextBox.Size = new System.Drawing.Size(356, 22);
 		this.EmailTextBox.TabIndex = 3;
 		this.EmailTextBox.Text = "your_email@somewhere.com";
 		this.EmailTextBox.TextChanged += new System.EventHandler(this.EmailTextBox_TextChanged);
 		this.EmailTextBox.Enter += new System.EventHandler(this.EmailTextBox_Enter);
 		//
-		// button2
+		// VerifyButton
 		//
 		this.VerifyButton.AutoSize = true;
 		this.VerifyButton.Font = new System.Drawing.Font("Calibri", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 		this.VerifyButton.Location = new System.Drawing.Point(386, 48);
-		this.VerifyButton.Name = "button2";
+		this.VerifyButton.Name = "VerifyButton";
 		this.VerifyButton.Size = new System.Drawing.Size(75, 28);
 		this.VerifyButton.TabIndex = 4;
 		this.VerifyButton.Text = "Verify";
 		this.VerifyButton.UseVisualStyleBackColor = true;
 		this.VerifyButton.Click += new System.EventHandler(this.VerifyButton_Click);
 		//
-		// Timer3
+		// EmailPollTimer
 		//
 		this.EmailPollTimer.Interval = 5000;
 		this.EmailPollTimer.Tick += new System.EventHandler(this.EmailPollTimer_Tick);
 		//
-		// label3
+		// TitleLabel
 		//
 		this.TitleLabel.BackColor = System.Drawing.Color.Transparent;
 		this.TitleLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 		this.TitleLabel.ForeColor = System.Drawing.Color.White;
 		this.TitleLabel.Location = new System.Drawing.Point(63, 9);
-		this.TitleLabel.Name = "label3";
+		this.TitleLabel.Name = "TitleLabel";
 		this.TitleLabel.Size = new System.Drawing.Size(535, 58);
 		this.TitleLabel.TabIndex = 1113;
 		this.TitleLabel.Text = "Application Title Can Be Very Long Indeed Longer Than You Might Imagine";
 		this.TitleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		//
-		// groupBox1
+		// OfflineGroup
 		//
 		this.OfflineGroup.BackColor = System.Drawing.Color.Transparent;
 		this.OfflineGroup.Controls.Add(this.OfflineKeyLabel);
@@ -215,48 +215,48 @@ public class ActivationDialog : Form
 		this.OfflineGroup.Controls.Add(this.KeyPart3);
 		this.OfflineGroup.Font = new System.Drawing.Font("Calibri", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 		this.OfflineGroup.Location = new System.Drawing.Point(63, 259);
-		this.OfflineGroup.Name = "groupBox1";
+		this.OfflineGroup.Name = "OfflineGroup";
 		this.OfflineGroup.Size = new System.Drawing.Size(535, 128);
 		this.OfflineGroup.TabIndex = 5;
 		this.OfflineGroup.TabStop = false;
 		this.OfflineGroup.Text = "Offline activation";
 		//
-		// Button1
+		// TrialButton
 		//
 		this.TrialButton.Location = new System.Drawing.Point(26, 22);
-		this.TrialButton.Name = "button1";
+		this.TrialButton.Name = "TrialButton";
 		this.TrialButton.Size = new System.Drawing.Size(435, 36);
 		this.TrialButton.TabIndex = 1;
 		this.TrialButton.Text = "Try out this application for free";
 		this.TrialButton.UseVisualStyleBackColor = true;
 		this.TrialButton.Click += new System.EventHandler(this.TrialButton_Click);
 		//
-		// groupBox2
+		// TrialGroup
 		//
 		this.TrialGroup.BackColor = System.Drawing.Color.Transparent;
 		this.TrialGroup.Controls.Add(this.TrialIcon);
 		this.TrialGroup.Controls.Add(this.TrialButton);
 		this.TrialGroup.Font = new System.Drawing.Font("Calibri", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 		this.TrialGroup.Location = new System.Drawing.Point(63, 412);
-		this.TrialGroup.Name = "groupBox2";
+		this.TrialGroup.Name = "TrialGroup";
 		this.TrialGroup.Size = new System.Drawing.Size(535, 72);
 		this.TrialGroup.TabIndex = 0;
 		this.TrialGroup.TabStop = false;
 		this.TrialGroup.Text = "Trial Mode";
 		//
-		// pictureBox3
+		// TrialIcon
 		//
 		this.TrialIcon.BackColor = System.Drawing.Color.Transparent;
 		this.TrialIcon.Cursor = System.Windows.Forms.Cursors.Default;
 		this.TrialIcon.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 		this.TrialIcon.Location = new System.Drawing.Point(489, 34);
-		this.TrialIcon.Name = "pictureBox3";
+		this.TrialIcon.Name = "TrialIcon";
 		this.TrialIcon.Size = new System.Drawing.Size(24, 24);
 		this.TrialIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
 		this.TrialIcon.TabIndex = 144;
 		this.TrialIcon.TabStop = false;
 		//
-		// groupBox3
+		// EmailGroup
 		//
 		this.EmailGroup.BackColor = System.Drawing.Color.Transparent;
 		this.EmailGroup.Controls.Add(this.EmailPromptLabel);
@@ -265,114 +265,114 @@ public class ActivationDialog : Form
 		this.EmailGroup.Controls.Add(this.EmailTextBox);
 		this.EmailGroup.Font = new System.Drawing.Font("Calibri", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 		this.EmailGroup.Location = new System.Drawing.Point(63, 134);
-		this.EmailGroup.Name = "groupBox3";
+		this.EmailGroup.Name = "EmailGroup";
 		this.EmailGroup.Size = new System.Drawing.Size(535, 103);
 		this.EmailGroup.TabIndex = 2;
 		this.EmailGroup.TabStop = false;
 		this.EmailGroup.Text = "E-mail Activation";
 		//
-		// groupBox4
+		// CompleteGroup
 		//
 		this.CompleteGroup.BackColor = System.Drawing.Color.Transparent;
 		this.CompleteGroup.Controls.Add(this.OfflineKeyTextBox);
 		this.CompleteGroup.Controls.Add(this.OkButton);
 		this.CompleteGroup.Controls.Add(this.CompleteMessageLabel);
 		this.CompleteGroup.Location = new System.Drawing.Point(63, 95);
-		this.CompleteGroup.Name = "groupBox4";
+		this.CompleteGroup.Name = "CompleteGroup";
 		this.CompleteGroup.Size = new System.Drawing.Size(535, 389);
 		this.CompleteGroup.TabIndex = 1118;
 		this.CompleteGroup.TabStop = false;
 		this.CompleteGroup.Text = "Activation Complete";
 		this.CompleteGroup.Visible = false;
 		//
-		// label6
+		// OfflineKeyTextBox
 		//
 		this.OfflineKeyTextBox.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right;
 		this.OfflineKeyTextBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 		this.OfflineKeyTextBox.Font = new System.Drawing.Font("Courier New", 14.25f, System.Drawing.FontStyle.Bold);
 		this.OfflineKeyTextBox.Location = new System.Drawing.Point(34, 292);
-		this.OfflineKeyTextBox.Name = "label6";
+		this.OfflineKeyTextBox.Name = "OfflineKeyTextBox";
 		this.OfflineKeyTextBox.ReadOnly = true;
 		this.OfflineKeyTextBox.Size = new System.Drawing.Size(463, 29);
 		this.OfflineKeyTextBox.TabIndex = 1115;
 		//
-		// okButton
+		// OkButton
 		//
 		this.OkButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
 		this.OkButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold);
 		this.OkButton.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 		this.OkButton.Location = new System.Drawing.Point(409, 338);
-		this.OkButton.Name = "okButton";
+		this.OkButton.Name = "OkButton";
 		this.OkButton.Size = new System.Drawing.Size(86, 28);
 		this.OkButton.TabIndex = 1114;
 		this.OkButton.Text = "OK";
 		this.OkButton.UseVisualStyleBackColor = true;
 		this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
 		//
-		// label5
+		// CompleteMessageLabel
 		//
 		this.CompleteMessageLabel.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right; 
 		this.CompleteMessageLabel.BackColor = System.Drawing.Color.Transparent;
 		this.CompleteMessageLabel.Font = new System.Drawing.Font("Calibri", 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 		this.CompleteMessageLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 		this.CompleteMessageLabel.Location = new System.Drawing.Point(31, 17);
-		this.CompleteMessageLabel.Name = "label5";
+		this.CompleteMessageLabel.Name = "CompleteMessageLabel";
 		this.CompleteMessageLabel.Size = new System.Drawing.Size(466, 254);
 		this.CompleteMessageLabel.TabIndex = 1113;
-		this.CompleteMessageLabel.Text = resources.GetString("label5.Text");
+		this.CompleteMessageLabel.Text = resources.GetString("CompleteMessageLabel.Text");
 		this.CompleteMessageLabel.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 		//
-		// label4
+		// ChooseOptionLabel
 		//
 		this.ChooseOptionLabel.AutoSize = true;
 		this.ChooseOptionLabel.BackColor = System.Drawing.Color.Transparent;
 		this.ChooseOptionLabel.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, (byte)0);
 		this.ChooseOptionLabel.Location = new System.Drawing.Point(67, 95);
-		this.ChooseOptionLabel.Name = "label4";
+		this.ChooseOptionLabel.Name = "ChooseOptionLabel";
 		this.ChooseOptionLabel.Size = new System.Drawing.Size(464, 19);
 		this.ChooseOptionLabel.TabIndex = 1119;
 		this.ChooseOptionLabel.Text = "This application needs to be activated. Please choose an option below.";
 		//
-		// ToolTip2
+		// TrialTip
 		//
 		this.TrialTip.IsBalloon = true;
 		this.TrialTip.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Info;
 		this.TrialTip.ToolTipTitle = "Note";
 		//
-		// ToolTip3
+		// EmailTip
 		//
 		this.EmailTip.IsBalloon = true;
 		this.EmailTip.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Warning;
 		this.EmailTip.ToolTipTitle = "Attention!";
 		//
-		// nextButton
+		// NextButton
 		//
 		this.NextButton.AutoSize = true;
 		this.NextButton.Enabled = false;
 		this.NextButton.Font = new System.Drawing.Font("Calibri", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
 		this.NextButton.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 		this.NextButton.Location = new System.Drawing.Point(386, 70);
-		this.NextButton.Name = "nextButton";
+		this.NextButton.Name = "NextButton";
 		this.NextButton.Size = new System.Drawing.Size(75, 28);
 		this.NextButton.TabIndex = 10;
 		this.NextButton.Text = "Next";
 		this.NextButton.UseVisualStyleBackColor = true;
 		this.NextButton.Click += new System.EventHandler(this.NextButton_Click);
 		//
-		// label2
+		// OfflineKeyLabel
 		//
 		this.OfflineKeyLabel.BackColor = System.Drawing.Color.Transparent;
 		this.OfflineKeyLabel.Font = new System.Drawing.Font("Calibri", 12f);
 		this.OfflineKeyLabel.ForeColor = System.Drawing.Color.Black;
 		this.OfflineKeyLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 		this.OfflineKeyLabel.Location = new System.Drawing.Point(21, 27);
-		this.OfflineKeyLabel.Name = "label2";
+		this.OfflineKeyLabel.Name = "OfflineKeyLabel";
 		this.OfflineKeyLabel.Size = new System.Drawing.Size(492, 44);
 		this.OfflineKeyLabel.TabIndex = 143;
 		this.OfflineKeyLabel.Text = "Or, if you have activated this product before on this computer, \r\nyou should have" +
 		" been given an offline key:";
 		//
-		// label1
+		// EmailPromptLabel
 		//
 		this.EmailPromptLabel.AutoSize = true;
 		this.EmailPromptLabel.BackColor = System.Drawing.Color.Transparent;
@@ -381,30 +381,30 @@ public class ActivationDialog : Form
 		this.EmailPromptLabel.ForeColor = System.Drawing.Color.Black;
 		this.EmailPromptLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 		this.EmailPromptLabel.Location = new System.Drawing.Point(19, 25);
-		this.EmailPromptLabel.Name = "label1";
+		this.EmailPromptLabel.Name = "EmailPromptLabel";
 		this.EmailPromptLabel.Size = new System.Drawing.Size(396, 19);
 		this.EmailPromptLabel.TabIndex = 1111;
 		this.EmailPromptLabel.Text = "To activate this product, please type in your e-mail address:";
 		//
-		// pictureBox2
+		// StatusIcon
 		//
 		this.StatusIcon.BackColor = System.Drawing.Color.Transparent;
 		this.StatusIcon.Cursor = System.Windows.Forms.Cursors.Default;
 		this.StatusIcon.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 		this.StatusIcon.Location = new System.Drawing.Point(489, 71);
-		this.StatusIcon.Name = "pictureBox2";
+		this.StatusIcon.Name = "StatusIcon";
 		this.StatusIcon.Size = new System.Drawing.Size(24, 24);
 		this.StatusIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage; 
 		this.StatusIcon.TabIndex = 141;
 		this.StatusIcon.TabStop = false;
 		//
-		// pictureBox1
+		// EmailHelpIcon
 		//
 		this.EmailHelpIcon.BackColor = System.Drawing.Color.Transparent;
 		this.EmailHelpIcon.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.EmailHelpIcon.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 		this.EmailHelpIcon.Location = new System.Drawing.Point(489, 50);
-		this.EmailHelpIcon.Name = "pictureBox1";
+		this.EmailHelpIcon.Name = "EmailHelpIcon";
 		this.EmailHelpIcon.Size = new System.Drawing.Size(24, 24);
 		this.EmailHelpIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
 		this.EmailHelpIcon.TabIndex = 140;
@@ -428,7 +428,7 @@ public class ActivationDialog : Form
 		this.FormBorderStyle = FormBorderStyle.FixedDialog;
 		this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 		this.MaximizeBox = false;
-		this.Name = "SecureDialog";
+		this.Name = "ActivationDialog";
 		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 		this.Text = "Product Activation";
 		this.Load += new System.EventHandler(this.ActivationDialog_Load);
