@@ -477,7 +477,6 @@ public class ActivationDialog : Form
 
 	private void KeyPart1_TextChanged(object sender, EventArgs e)
 	{
-		// textBox6 TextChanged
 		this.OnKeyChanged();
 		if ((this.KeyPart1.SelectionStart == 5) && (this.KeyPart2.TextLength == 0))
 		{
@@ -487,7 +486,6 @@ public class ActivationDialog : Form
 
 	private void KeyPart2_TextChanged(object sender, EventArgs e)
 	{
-		// textBox7 TextChanged
 		this.OnKeyChanged();
 		if ((this.KeyPart2.SelectionStart == 5) && (this.KeyPart3.TextLength == 0))
 		{
@@ -497,7 +495,6 @@ public class ActivationDialog : Form
 
 	private void KeyPart3_TextChanged(object sender, EventArgs e)
 	{
-		// textBox8 TextChanged
 		this.OnKeyChanged();
 		if ((this.KeyPart3.SelectionStart == 5) && (this.KeyPart4.TextLength == 0))
 		{
@@ -507,7 +504,6 @@ public class ActivationDialog : Form
 
 	private void KeyPart4_TextChanged(object sender, EventArgs e)
 	{
-		// textBox9 TextChanged
 		this.OnKeyChanged();
 		if ((this.KeyPart4.SelectionStart == 5) && (this.KeyPart5.TextLength == 0))
 		{
@@ -517,7 +513,6 @@ public class ActivationDialog : Form
 
 	private void KeyPart5_TextChanged(object sender, EventArgs e)
 	{
-		//txtInput0 TextChanged
 		this.OnKeyChanged();
 	}
 
@@ -571,7 +566,6 @@ public class ActivationDialog : Form
 
 	private void NextButton_Click(object sender, EventArgs e)
 	{
-		// nextButton
 		if (!(Module1.IsLicenseInitialized()))
 		{
 			Module1.InitializeLicense();
@@ -607,14 +601,12 @@ public class ActivationDialog : Form
 
 	private void OkButton_Click(object sender, EventArgs e)
 	{
-		// okButton
 		Module1.StartApplication();
 		this.Close();
 	}
 
 	private void RetryTimer_Tick(object sender, EventArgs e)
 	{
-		// Timer2
 		this.RetryTimer.Stop();
 		if (validationPending && this.IsKeyComplete())
 		{
@@ -664,7 +656,6 @@ public class ActivationDialog : Form
 
 	private void VerifyButton_Click(object sender, EventArgs e)
 	{
-		// button2 Click;
 		this.EmailTextBox.Text = this.EmailTextBox.Text.ToLower();
 		if (this.EmailTextBox.Text == "your_email@somewhere.com")
 		{
@@ -745,7 +736,6 @@ public class ActivationDialog : Form
 
 	private void EmailTextBox_Enter(object sender, EventArgs e)
 	{
-		// txtEmail Enter
 		if (Module1.IsEmailPlaceholder)
 		{
 			this.EmailTextBox.Text = "";
@@ -757,7 +747,6 @@ public class ActivationDialog : Form
 
 	private void EmailPollTimer_Tick(object sender, EventArgs e)
 	{
-		// Timer3
 		this.EmailPollTimer.Stop();
 		string text = ProductInfo.Strings["tipClickEmailLink"];
 		int dotCount = Module1.ProgressDotCount;
@@ -813,7 +802,6 @@ public class ActivationDialog : Form
 
 	private void OpenDistributorSite()
 	{
-		// distro
 		try
 		{
 			Process.Start(ProductInfo.DistributorUrl);
@@ -869,7 +857,6 @@ public class ActivationDialog : Form
 
 	private void TrialButton_Click(object sender, System.EventArgs e)
 	{
-		// button1
 		int[] infoFromLicenseServer;
 		try
 		{
@@ -949,13 +936,11 @@ public class ActivationDialog : Form
 
 	private void EmailHelpIcon_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
 	{
-		// pictureBox1 Click
 		this.ShowEmailTip(ProductInfo.Strings["tipWhyEmail"]);
 	}
 
 	private void EmailHelpIcon_MouseLeave(object sender, System.EventArgs e)
 	{
-		// pictureBox1 Leave
 		this.EmailTip.Hide(this.EmailHelpIcon);
 	}
 
