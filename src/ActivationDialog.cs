@@ -523,15 +523,14 @@ public class ActivationDialog : Form
 		string text = this.KeyPart1.Text + this.KeyPart2.Text + this.KeyPart3.Text + this.KeyPart4.Text + this.KeyPart5.Text;
 		if (this.HasOnlyKeyCharacters(text))
 		{
-			bool bo = false;
 			if (text.Length == 25)
 			{
 				if (Module1.IsValidOfflineKey(text))
 				{
 					this.StatusIcon.Image = this.StatusImages.Images[0];
 					this.ShowStatusTip(ProductInfo.Strings["okClickNext"]);
-					IsKeyAccepted = bo = true;
-					this.NextButton.Enabled = bo;
+					IsKeyAccepted = true;
+					this.NextButton.Enabled = true;
 				}
 				else
 				{
@@ -587,7 +586,7 @@ public class ActivationDialog : Form
 		}
 	}
 
-	private unsafe void ShowActivationComplete()
+	private void ShowActivationComplete()
 	{
 		string text = new string(Module1.OfflineKeyChars);
 		this.OfflineGroup.Visible = false;
@@ -638,7 +637,7 @@ public class ActivationDialog : Form
 		}
 		else if (validationReady)
 		{
-			if ((this.ValidateOfflineKey()) == true)
+			if (this.ValidateOfflineKey())
 			{
 				validationReady = false;
 				this.RetryTimer.Start();
@@ -749,8 +748,7 @@ public class ActivationDialog : Form
 	{
 		this.EmailPollTimer.Stop();
 		string text = ProductInfo.Strings["tipClickEmailLink"];
-		int dotCount = Module1.ProgressDotCount;
-		switch (dotCount)
+		switch (Module1.ProgressDotCount)
 		{
 		case 0:
 			text += ".";
