@@ -673,8 +673,8 @@ public class ActivationDialog : Form
 			try
 			{
 				string text = this.EmailTextBox.Text;
-				string text2 = "[\\w$+\\-=?~\\.]+";
-				string pattern = "^" + text2 + "@" + text2 + "\\." + text2 + "$";
+				string part = "[\\w$+\\-=?~\\.]+";
+				string pattern = "^" + part + "@" + part + "\\." + part + "$";
 				if (!Regex.IsMatch(text, pattern))
 				{
 					this.ShowEmailTip(ProductInfo.Strings["errBadEmail"]);
@@ -697,26 +697,26 @@ public class ActivationDialog : Form
 			}
 			catch (ActivationLimitException)
 			{
-				string text3 = ProductInfo.Strings["errOutOfActivations"] + "\n";
-				string text4 = ProductInfo.Strings["emailActivation"];
+				string message = ProductInfo.Strings["errOutOfActivations"] + "\n";
+				string caption = ProductInfo.Strings["emailActivation"];
 				if (ProductInfo.DistributorUrl == "")
 				{
-					MessageBox.Show(text3 + ProductInfo.Strings["contactDistrForActs"], text4, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(message + ProductInfo.Strings["contactDistrForActs"], caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
-				else if (MessageBox.Show(text3 + ProductInfo.Strings["goToDistrSiteForActs"], text4, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				else if (MessageBox.Show(message + ProductInfo.Strings["goToDistrSiteForActs"], caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					this.OpenDistributorSite();
 				}
 			}
 			catch (UnknownEmailException)
 			{
-				string text5 = ProductInfo.Strings["errUnknownEmail"] + "\n";
-				string text6 = ProductInfo.Strings["emailActivation"];
+				string message = ProductInfo.Strings["errUnknownEmail"] + "\n";
+				string caption = ProductInfo.Strings["emailActivation"];
 				if (ProductInfo.DistributorUrl == "")
 				{
-					MessageBox.Show(text5 + ProductInfo.Strings["contactDistrForActs"], text6, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(message + ProductInfo.Strings["contactDistrForActs"], caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
-				else if (MessageBox.Show(text5 + ProductInfo.Strings["goToDistrSiteForActs"], text6, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				else if (MessageBox.Show(message + ProductInfo.Strings["goToDistrSiteForActs"], caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					this.OpenDistributorSite();
 				}
@@ -725,9 +725,9 @@ public class ActivationDialog : Form
 			{
 				this.ShowEmailTip(ProductInfo.Strings["errCantConnect"]);
 			}
-			catch (ActivationException ex6)
+			catch (ActivationException ex)
 			{
-				this.ShowEmailTip(ex6.GetErrorText());
+				this.ShowEmailTip(ex.GetErrorText());
 			}
 			this.EmailTextBox.Enabled = true;
 		}
@@ -775,8 +775,8 @@ public class ActivationDialog : Form
 			}
 			else
 			{
-				string text2 = "Your application should run now. Note: this was a TEST activation. cyteZa will not create an offline serial in Test Mode.";
-				MessageBox.Show(text2, "Test OK", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				string message = "Your application should run now. Note: this was a TEST activation. cyteZa will not create an offline serial in Test Mode.";
+				MessageBox.Show(message, "Test OK", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				Module1.StartApplication();
 				Module1.Quit(0);
 			}
@@ -788,9 +788,9 @@ public class ActivationDialog : Form
 				this.EmailPollTimer.Start();
 			}
 		}
-		catch (ActivationException ex4)
+		catch (ActivationException ex)
 		{
-			this.ShowEmailTip(ProductInfo.Strings["errCriticalActivationError"] + "\n\n" + ex4.GetErrorText());
+			this.ShowEmailTip(ProductInfo.Strings["errCriticalActivationError"] + "\n\n" + ex.GetErrorText());
 			if (waitingForEmail)
 			{
 				this.EmailPollTimer.Start();
@@ -902,9 +902,9 @@ public class ActivationDialog : Form
 		{
 			this.ShowTrialTip(ProductInfo.Strings["errCantConnect"]);
 		}
-		catch (ActivationException ex4)
+		catch (ActivationException ex)
 		{
-			this.ShowTrialTip(ex4.GetErrorText());
+			this.ShowTrialTip(ex.GetErrorText());
 		}
 		catch (System.Exception)
 		{
